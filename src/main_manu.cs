@@ -79,8 +79,7 @@ public class main_manu : MonoBehaviour
 	}
 	public void quit()
 	{
-		// quit() flips the prompt open or shut; quitno only hides it and leaves quitbool true, so
-		// the next Escape sets the prompt hidden again before a later press reopens it.
+		// quit() flips the prompt open or shut; quitno shuts it as quit() does.
 		if(quitbool==false)
 		{
 			quitshow.SetActive (true);
@@ -104,6 +103,7 @@ public class main_manu : MonoBehaviour
 	{
 		quitshow.SetActive (false);
 		menu.SetActive (true);
+		quitbool = false;
 	}
 	public void level_1()
 	{
