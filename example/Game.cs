@@ -129,7 +129,7 @@ public class Game
 
 	public string State ()
 	{
-		var clock = objects.Select (o => o.GetComponent<Text> ()).FirstOrDefault (t => t != null);
+		var clock = Find ("timer")?.GetComponent<Text> ();
 		var sound = Find ("sound_btn")?.GetComponent<Image> ();
 		return "scene " + Application.loadedLevel + " | levelNo " + main_manu.levelNo + " | timer " + (clock?.text ?? "-")
 			+ " | timeScale " + Time.timeScale + " | volume " + AudioListener.volume + " | sprite " + (sound?.sprite.name ?? "-")
