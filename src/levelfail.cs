@@ -22,7 +22,7 @@ public class levelfail : MonoBehaviour
 		{
 			// Each crash with a "fail" object costs one; starting at 4, the fourth crash fails the
 			// level.
-			health = health -= 1f;
+			health -= 1f;
 			if(health==0)
 			{
 				level_fail.SetActive (true);
