@@ -7,7 +7,7 @@ public class main_manu : MonoBehaviour
 	public GameObject menu,loading1122;
 	public Sprite[] sound_img;
 	public GameObject sound_btn;
-	bool awaaz;
+	bool muted;
 	public GameObject selection;
 	public bool quitbool;
 	public GameObject quitshow;
@@ -42,18 +42,18 @@ public class main_manu : MonoBehaviour
 	{
 		// Sprite 1 is shown while muted and sprite 0 while sound is on, so sound_img needs at
 		// least two entries.
-		if(awaaz==false)
+		if(muted==false)
 		{
 			sound_btn.GetComponent<Image> ().sprite = sound_img [1];
 			AudioListener.volume = 0;
-			awaaz = true;
+			muted = true;
 
 		}
-		else if(awaaz==true)
+		else if(muted==true)
 		{
 			sound_btn.GetComponent<Image> ().sprite = sound_img [0];
 			AudioListener.volume = 1;
-			awaaz = false;
+			muted = false;
 		}
 	}
 	public void more()
